@@ -47,8 +47,7 @@ namespace Valdalix.IO.Files
                     if (LockedBy[i] == user) LockedBy[i] = null;
                 }
 
-                // Overwrites the lock file; if every line was removed it remains empty rather than
-                // being deleted.
+                // Overwrites the lock file; if every line was removed it is deleted.
                 using (StreamWriter utw = new StreamWriter(path))
                 {
                     foreach (string line in LockedBy)
@@ -57,6 +56,7 @@ namespace Valdalix.IO.Files
                     }
                     utw.Close();
                 }
+                if (Array.TrueForAll(LockedBy, String.IsNullOrWhiteSpace)) File.Delete(path);
 
             }
         }

@@ -18,6 +18,7 @@ namespace SpielzeitManager
 			string AppDataLogDir = AppDataFolder + @"\Examplesoft\SpielzeitManager\SpielzeitManager.log";
 			string AppDataSettingsFile = AppDataFolder + @"\Examplesoft\SpielzeitManager\settings.ini";
 			string ProgramFilesSQLiteBrowser = @"C:\Program Files\DB Browser for SQLite\DB Browser for SQLite.exe";
+			string UpdateServer = "https://updates.example";
 			System.Collections.Specialized.NameValueCollection appSettings = ConfigurationManager.AppSettings;
 			string value = appSettings["LogFileGeneral"];
 			if (!string.IsNullOrEmpty(value))
@@ -34,6 +35,11 @@ namespace SpielzeitManager
 				Settings.SQLiteBrowser = Env.ReplaceEnvironmentVariables(SQLiteBrowserValue);
 			else
 				Settings.SQLiteBrowser = ProgramFilesSQLiteBrowser;
+			string updateServerValue = appSettings["UpdateServer"];
+			if (!string.IsNullOrEmpty(updateServerValue))
+				Settings.UpdateServer = Env.ReplaceEnvironmentVariables(updateServerValue);
+			else
+				Settings.UpdateServer = UpdateServer;
 		}
 
 		#endregion // Methods

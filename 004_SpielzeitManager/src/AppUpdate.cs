@@ -15,7 +15,7 @@ namespace SpielzeitManager
         /// <summary>
         /// URL zu den Serverinfos.
         /// </summary>
-        private readonly string _URLServerInfos = "https://updates.example/downloads/spielzeitmanager/serverversions.info";
+        private readonly string _URLServerInfos = Settings.UpdateServer + "/downloads/spielzeitmanager/serverversions.info";
 
         /// <summary>
         /// Variable zum Speichern des zuletzt auf dem Server gefundenen Versionsstrings.
@@ -29,6 +29,7 @@ namespace SpielzeitManager
         {
             string localserverinfo = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
                 @"\Valdalix\SpielzeitManager\" + "serverversions.info";
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(localserverinfo));
 
             _updateModule = new ApplicationUpdates(localserverinfo);
         }

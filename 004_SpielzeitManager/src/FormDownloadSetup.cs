@@ -27,7 +27,7 @@ namespace SpielzeitManager
         /// <summary>
         /// Download URL der Setup-Datei
         /// </summary>
-        private readonly string _SourceURL = @"https://updates.example/downloads/spielzeitmanager/SpielzeitManagerSetup.exe";
+        private readonly string _SourceURL = Settings.UpdateServer + "/downloads/spielzeitmanager/SpielzeitManagerSetup.exe";
 
         #endregion
 

@@ -59,12 +59,12 @@ namespace SpielzeitManager
         {
             try
             {
-                Icon = new System.Drawing.Icon(@"resources\spielzeitmanager.ico");
+                Icon = new System.Drawing.Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "spielzeitmanager.ico"));
 
-                toolStripButtonSave.Image = System.Drawing.Image.FromFile(@"resources\game_save.png");
-                toolStripButtonStart.Image = System.Drawing.Image.FromFile(@"resources\game_play.png");
-                toolStripButtonPause.Image = System.Drawing.Image.FromFile(@"resources\game_pause.png");
-                pictureBoxBrowseCover.Image = System.Drawing.Image.FromFile(@"resources\browse.png");
+                toolStripButtonSave.Image = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "game_save.png"));
+                toolStripButtonStart.Image = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "game_play.png"));
+                toolStripButtonPause.Image = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "game_pause.png"));
+                pictureBoxBrowseCover.Image = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "browse.png"));
 
                 //Load Games
                 LoadGames();
@@ -582,7 +582,7 @@ namespace SpielzeitManager
                 }
                 else
                 {
-                    pictureBoxCover.Image = System.Drawing.Image.FromFile(@"resources\cover_placeholder.jpg");
+                    pictureBoxCover.Image = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "cover_placeholder.jpg"));
                     pictureBoxBrowseCover.Visible = true;
                 }
 
