@@ -50,7 +50,8 @@ namespace SpielzeitManager
 		/// <summary>
 		/// The other game's playing time and sessions go into the game at index, which keeps the
 		/// longest session, the earliest date added and the latest date played; the other game is
-		/// removed.
+		/// removed from the database. GameList keeps both until the next Load, so the index of the
+		/// game stays valid for the caller.
 		/// </summary>
 		internal static void MergeGames(int index, int otherIndex)
 		{
@@ -64,7 +65,7 @@ namespace SpielzeitManager
 
 			DatabaseEngine.MoveSessions(other.ID, game.ID);
 			DatabaseEngine.UpdateGame(game);
-			DeleteGame(otherIndex);
+			DatabaseEngine.DeleteGame(other.ID);
 		}
 
 		/// <returns>The title, or an empty string when no game has the ID.</returns>

@@ -7,24 +7,24 @@ namespace SpielzeitManager
 	{
 		#region Properties
 
-		internal const string ApplicationName = "SpielzeitManager";
+		internal static readonly string ApplicationName = "SpielzeitManager";
 
-		internal const string ApplicationVersion = "3.0.0";
+		internal static readonly string ApplicationVersion = "3.0.0";
 
 		/// <summary>
 		/// Compared with the server's buildstring by the update check.
 		/// </summary>
-		internal const long BuildString = 300;
+		internal static readonly long BuildString = 300;
 
 		/// <summary>
 		/// "final" or "beta"
 		/// </summary>
-		internal const string CurrentRelease = "final";
+		internal static readonly string CurrentRelease = "final";
 
 		/// <summary>
 		/// Compared with DatabaseEngine.GetDatabaseVersion().
 		/// </summary>
-		internal const long DatabaseVersion = 1;
+		internal static readonly long DatabaseVersion = 1;
 
 		#endregion // Properties
 	}

@@ -47,11 +47,11 @@ namespace SpielzeitManager
 		{
 			// A missing savegame folder throws DirectoryNotFoundException.
 			foreach (string folder in Directory.GetDirectories(source, "*", SearchOption.AllDirectories))
-				Directory.CreateDirectory(folder.Replace(source, target));
+				Directory.CreateDirectory(target + folder.Substring(source.Length));
 
 			Directory.CreateDirectory(target);
 			foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-				File.Copy(file, file.Replace(source, target), true);
+				File.Copy(file, target + file.Substring(source.Length), true);
 		}
 
 		#endregion // Methods

@@ -133,22 +133,22 @@ namespace SpielzeitManager.Tests
 
         private class HoverComboBox : AdvancedComboBox
         {
-            internal void Enter() { OnMouseEnter(EventArgs.Empty); }
-            internal void Leave() { OnMouseLeave(EventArgs.Empty); }
+            internal void Hover() { OnMouseEnter(EventArgs.Empty); }
+            internal void Unhover() { OnMouseLeave(EventArgs.Empty); }
         }
 
         [Fact]
         public void AdvancedComboBox_HoverColourIsUndoneToTheConfiguredBorderColour()
         {
             HoverComboBox comboBox = new HoverComboBox { BorderColor = System.Drawing.Color.Red, BorderColorHover = System.Drawing.Color.Blue };
-            comboBox.Enter();
+            comboBox.Hover();
             Assert.Equal(System.Drawing.Color.Blue, comboBox.BorderColor);
-            comboBox.Leave();
+            comboBox.Unhover();
             Assert.Equal(System.Drawing.Color.Red, comboBox.BorderColor);
 
             comboBox.BorderColor = System.Drawing.Color.Green;
-            comboBox.Enter();
-            comboBox.Leave();
+            comboBox.Hover();
+            comboBox.Unhover();
             Assert.Equal(System.Drawing.Color.Green, comboBox.BorderColor);
         }
     }
