@@ -254,5 +254,24 @@ namespace SpielzeitManager.Tests
             WaitFor(() => File.Exists(Path.Combine(Dir, "exit.txt")));
             Assert.True(File.Exists(Path.Combine(Dir, "exit.txt")));
         }
+
+        [Fact]
+        public void LegacyImport_MovesTheOldXmlStatisticsIntoANewDatabase()
+        {
+            string legacyFile = Path.Combine(Dir, "gamestats.xml");
+            File.WriteAllText(legacyFile, "<ArrayOfGame><Game><Title>Half-Life</Title><Time>620</Time><LongestTimeInRow>180</LongestTimeInRow>" +
+                "<DateAdded>2015-03-01T10:00:00</DateAdded><DateLastPlayed>2019-07-04T20:00:00</DateLastPlayed><ProcessName>hl.exe</ProcessName></Game></ArrayOfGame>");
+            string newFile = Path.Combine(Dir, "neu.db3");
+
+            using (FormLegacyImport import = new FormLegacyImport(legacyFile, newFile))
+            {
+                import.Show();
+                WaitFor(() => Get<Button>("button1", import).Enabled);
+            }
+            Assert.Equal(newFile, Settings.GamestatsFile);
+            Game game = DatabaseEngine.LoadGames().Single();
+            Assert.Equal(new object[] { "Half-Life", 620L, 180L, new DateTime(2019, 7, 4, 20, 0, 0), "hl.exe" },
+                new object[] { game.Title, game.TimeTotal, game.TimeInRow, game.DateLastPlayed, game.ProcessName });
+        }
     }
 }
