@@ -133,8 +133,11 @@ namespace SpielzeitManager.Tests
         }
 
         [Fact]
-        public void GameEndingAfterTheThreshold_SavesTheSessionAndBacksUpTheSavegames()
+        public void GameEndingAfterTheThreshold_SavesTheSession_BacksUpTheSavegames_AndExitsAsSet()
         {
+            SetSetting("general", "exitAppAfterSession", "true");
+            SetSetting("general", "exitAppAfterSessionOnlyArgsStart", "false");
+            SetSetting("general", "exitAppAfterSessionCounter", "0");
             Directory.CreateDirectory(Path.Combine(Dir, "saves"));
             File.WriteAllText(Path.Combine(Dir, "saves", "slot1.sav"), "Level 3");
             Game game = AddGame("Doom", 0, WriteGameScript(), "game.exe");
@@ -153,7 +156,8 @@ namespace SpielzeitManager.Tests
 
             Assert.Equal(1, Stored(game.ID).TimeTotal);
             Assert.Equal(1, Sessions.LoadSessions().Single().Time);
-            WaitFor(() => Get<ToolStripStatusLabel>("toolStripStatusLabelStatus").Text == "Savegame-Backup erfolgreich erstellt.");
+            WaitFor(() => Form.IsDisposed);
+            Assert.True(Form.IsDisposed);
             Assert.Equal("Level 3", File.ReadAllText(Directory.GetFiles(Path.Combine(Dir, "backups"), "slot1.sav", SearchOption.AllDirectories).Single()));
         }
 
