@@ -108,13 +108,14 @@ namespace SpielzeitManager
 			};
 		}
 
-		/// <returns>The new game's ID.</returns>
-		internal static int AddGame(Game game)
+		/// <summary>
+		/// Inserts the game and sets its new ID.
+		/// </summary>
+		internal static void AddGame(Game game)
 		{
 			Execute("INSERT INTO games (title) VALUES (@title);", new Dictionary<string, object> { { "@title", game.Title } });
 			game.ID = Convert.ToInt32(Execute("SELECT MAX(id) FROM games;"));
 			UpdateGame(game);
-			return game.ID;
 		}
 
 		internal static void UpdateGame(Game game)

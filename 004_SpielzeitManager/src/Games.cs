@@ -34,7 +34,7 @@ namespace SpielzeitManager
 
 		internal static void AddGame(Game game)
 		{
-			game.ID = DatabaseEngine.AddGame(game);
+			DatabaseEngine.AddGame(game);
 			GameList.Add(game);
 		}
 
