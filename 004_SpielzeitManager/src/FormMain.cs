@@ -79,6 +79,8 @@ namespace SpielzeitManager
                 SelectTitleOnStartup();
 
                 CheckForArgs();
+
+                listBoxGames.Select();
             }
             catch (Exception ex)
             {
@@ -1258,7 +1260,7 @@ namespace SpielzeitManager
 
             var startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.FileName = Settings.SQLiteBrowser;
-            startInfo.Arguments = Settings.GamestatsFile;
+            startInfo.Arguments = "\"" + Settings.GamestatsFile + "\"";
             startInfo.WorkingDirectory = Path.GetDirectoryName(Settings.SQLiteBrowser);
             System.Diagnostics.Process.Start(startInfo);
         }
@@ -1276,11 +1278,20 @@ namespace SpielzeitManager
                 return;
             }
 
+            Games.UpdateNotes(_SelectedGameIndex, richTextBoxNotes.Text);
+
             int formerIndex = listBoxGames.SelectedIndex;
 
+            // This suppresses the note save in the selection handler, since the previous index
+            // may belong to another game after the reload.
+            _NewDbOpened = true;
             LoadGames();
 
+            // Index shouldn't be higher than game count, happens after games were deleted outside
+            if (formerIndex >= listBoxGames.Items.Count) formerIndex = 0;
+
             listBoxGames.SelectedIndex = formerIndex;
+            _NewDbOpened = false;
         }
 
         private void toolStripMenuItemChangelog_Click(object sender, EventArgs e)
@@ -1419,9 +1430,14 @@ namespace SpielzeitManager
             {
                 // This is set first so that the background threads stop touching the form.
                 _FormClosing = true;
-                // A Cancel answer, or a failed save, sets e.Cancel. The notes, layout and end
-                // script below still run in that case.
+                // A Cancel answer, or a failed save, sets e.Cancel: the form stays open and
+                // nothing below runs.
                 SecurityQuestion(e);
+                if (e.Cancel)
+                {
+                    _FormClosing = false;
+                    return;
+                }
                 Games.UpdateNotes(_SelectedGameIndex, richTextBoxNotes.Text);
 
                 INIFile settingsFile = new INIFile(Settings.SettingsFile);

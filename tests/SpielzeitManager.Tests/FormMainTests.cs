@@ -227,6 +227,28 @@ namespace SpielzeitManager.Tests
         }
 
         [Fact]
+        public void ReloadingTheStatistics_KeepsTheNotesWithTheirGame_WhenGamesWereAddedOrDeletedOutside()
+        {
+            AddGame("Anno");
+            Game zelda = AddGame("Zelda");
+            Open();
+            List.SelectedIndex = 1;
+            Get<RichTextBox>("richTextBoxNotes").Text = "Boss 2";
+
+            Game baldur = new Game { Title = "Baldur's Gate 3", DateAdded = DateTime.Now };
+            DatabaseEngine.AddGame(baldur);
+            Call("toolStripMenuItemReloadStatsFile_Click", null, EventArgs.Empty);
+            Assert.Equal("Boss 2", Stored(zelda.ID).Notes);
+            Assert.True(string.IsNullOrEmpty(Stored(baldur.ID).Notes));
+
+            List.SelectedIndex = 2;
+            DatabaseEngine.DeleteGame(zelda.ID);
+            Call("toolStripMenuItemReloadStatsFile_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { " Anno", " Baldur's Gate 3" }, Titles);
+            Assert.Equal(" Anno", List.SelectedItem);
+        }
+
+        [Fact]
         public void DeletingAGame_RemovesItAndItsSessions()
         {
             Game anno = AddGame("Anno");
@@ -257,6 +279,20 @@ namespace SpielzeitManager.Tests
             Assert.Equal(6, Stored(game.ID).TimeTotal);
             WaitFor(() => File.Exists(Path.Combine(Dir, "exit.txt")));
             Assert.True(File.Exists(Path.Combine(Dir, "exit.txt")));
+        }
+
+        [Fact]
+        public void ClosingWithUnsavedTime_AnsweredAbbrechen_StaysOpenAndSavesNothing()
+        {
+            AddGame("Anno", 5);
+            Open();
+            ClickStart();
+            Tick(60);
+
+            using (new DialogAnswerer(DialogResult.Cancel)) Form.Close();
+            Assert.False(Form.IsDisposed);
+            Assert.False(Get<bool>("_FormClosing"));
+            Assert.Null(new INIFile(Settings.SettingsFile).GetValue("startup", "titleOnStartup"));
         }
 
         [Fact]
