@@ -1031,7 +1031,8 @@ namespace SpielzeitManager
                 LoadGames();
 
                 // Index shouldn't be higher than game count, happens after merging games and opening a different database
-                if (formerIndex >= listBoxGames.Items.Count) formerIndex = 0;
+                // A file without games gets no selection.
+                if (formerIndex >= listBoxGames.Items.Count) formerIndex = listBoxGames.Items.Count > 0 ? 0 : -1;
 
                 // This suppresses the note save in the selection handler, since the previous index
                 // belongs to the old database.
@@ -1288,7 +1289,8 @@ namespace SpielzeitManager
             LoadGames();
 
             // Index shouldn't be higher than game count, happens after games were deleted outside
-            if (formerIndex >= listBoxGames.Items.Count) formerIndex = 0;
+            // A file without games gets no selection.
+            if (formerIndex >= listBoxGames.Items.Count) formerIndex = listBoxGames.Items.Count > 0 ? 0 : -1;
 
             listBoxGames.SelectedIndex = formerIndex;
             _NewDbOpened = false;

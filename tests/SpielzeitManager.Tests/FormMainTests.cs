@@ -229,7 +229,7 @@ namespace SpielzeitManager.Tests
         [Fact]
         public void ReloadingTheStatistics_KeepsTheNotesWithTheirGame_WhenGamesWereAddedOrDeletedOutside()
         {
-            AddGame("Anno");
+            Game anno = AddGame("Anno");
             Game zelda = AddGame("Zelda");
             Open();
             List.SelectedIndex = 1;
@@ -246,6 +246,22 @@ namespace SpielzeitManager.Tests
             Call("toolStripMenuItemReloadStatsFile_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { " Anno", " Baldur's Gate 3" }, Titles);
             Assert.Equal(" Anno", List.SelectedItem);
+
+            List.SelectedIndex = 1;
+            DatabaseEngine.DeleteGame(anno.ID);
+            DatabaseEngine.DeleteGame(baldur.ID);
+            Call("toolStripMenuItemReloadStatsFile_Click", null, EventArgs.Empty);
+            Assert.Empty(Titles);
+            Assert.Equal(-1, List.SelectedIndex);
+
+            Game doom = new Game { Title = "Doom", DateAdded = DateTime.Now };
+            DatabaseEngine.AddGame(doom);
+            DatabaseEngine.AddGame(new Game { Title = "Celeste", DateAdded = DateTime.Now });
+            Call("toolStripMenuItemReloadStatsFile_Click", null, EventArgs.Empty);
+            List.SelectedIndex = 1;
+            Get<RichTextBox>("richTextBoxNotes").Text = "Level 3";
+            List.SelectedIndex = 0;
+            Assert.Equal("Level 3", Stored(doom.ID).Notes);
         }
 
         [Fact]
