@@ -25,10 +25,11 @@ namespace Valdalix.IO.Files
 
             for (int i = 0; i < row.Count(); i++)
             {
-                // Check if field contains separator creator of current culture - if yes then encapse field in hoaryapostrophes
-                if (row[i].Contains(sep)) row[i] = string.Format("\"{0}\"", row[i]);
+                // Check if field contains separator creator of current culture, a quote or a line break - if yes then encapse field in hoaryapostrophes and double its quotes
+                string field = row[i];
+                if (field.Contains(sep) || field.Contains("\"") || field.Contains("\n") || field.Contains("\r")) field = string.Format("\"{0}\"", field.Replace("\"", "\"\""));
 
-                line += row[i];
+                line += field;
 
 
                 // No separator after the last field; an empty row leaves line null and writes an

@@ -32,9 +32,9 @@ namespace Valdalix.IO.Files
             // Throws if no lock file exists for the path.
             var LockedBy = File.ReadAllLines(path);
 
-            // With a single line the file is deleted whoever owns that line, without comparing it
-            // to the current user.
-            if (LockedBy.Length == 1) File.Delete(path);
+            // With a single line of the current user the file is deleted; another user's single
+            // line stays.
+            if (LockedBy.Length == 1 && LockedBy[0] == WindowsIdentity.GetCurrent().Name) File.Delete(path);
             else
             {
                 string user = WindowsIdentity.GetCurrent().Name;

@@ -21,7 +21,7 @@ namespace Valdalix.IO.Files
             // Strips characters Windows forbids in file names; the unstripped name is kept as the
             // description.
             filename = filename.Replace(@"\", string.Empty).Replace("/", string.Empty).Replace(":", string.Empty).Replace("*", string.Empty)
-                .Replace("\"", string.Empty).Replace("<", string.Empty).Replace(">", string.Empty).Replace("|", string.Empty);
+                .Replace("\"", string.Empty).Replace("<", string.Empty).Replace(">", string.Empty).Replace("|", string.Empty).Replace("?", string.Empty);
 
             if (!filename.EndsWith(".lnk")) filename = filename + ".lnk";
             int fileno = 1;

@@ -137,6 +137,7 @@ namespace Valdalix.UI.Controls
 
                 System.Drawing.Rectangle fillRectangle = new System.Drawing.Rectangle(0, 0, this.Width, this.Height);
                 e.Graphics.FillRectangle(brush, fillRectangle);
+                brush.Dispose();
             }
 
             if (this.Enabled)
@@ -178,8 +179,10 @@ namespace Valdalix.UI.Controls
             }
 
             e.Graphics.FillRectangle(brush, e.Bounds);
+            brush.Dispose();
 
-            e.Graphics.DrawString(cmb.Items[e.Index].ToString(), e.Font, new SolidBrush(cmb.ForeColor), new Point(e.Bounds.X, e.Bounds.Y));
+            using (Brush foreBrush = new SolidBrush(cmb.ForeColor))
+                e.Graphics.DrawString(cmb.Items[e.Index].ToString(), e.Font, foreBrush, new Point(e.Bounds.X, e.Bounds.Y));
         }
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
@@ -210,7 +213,8 @@ namespace Valdalix.UI.Controls
                 {
                     // Dropdownbutton ausmalen.
                     System.Drawing.Rectangle r2 = new System.Drawing.Rectangle(this.Width - 18, 1, 17, this.Height - 2);
-                    graphics.FillRectangle(new System.Drawing.SolidBrush(DropdownButtonColor), r2);
+                    using (Brush buttonBrush = new System.Drawing.SolidBrush(DropdownButtonColor))
+                        graphics.FillRectangle(buttonBrush, r2);
                 }
 
                 // Dropdownbutton zeichnen.
@@ -230,6 +234,11 @@ namespace Valdalix.UI.Controls
                     brush = new SolidBrush(ArrowBrush);
 
                 graphics.FillPath(brush, path);
+
+                brush.Dispose();
+                path.Dispose();
+                pen.Dispose();
+                graphics.Dispose();
             }
         }
 
@@ -248,9 +257,8 @@ namespace Valdalix.UI.Controls
             base.OnMouseHover(e);
 
             this._BorderColorChangedByEvent = true;
-            // The hover state ends here once the mouse rests on the control, so the hover colour
-            // lasts only from entering until the pointer pauses.
-            this.BorderColor = this._BorderColorOrig;
+            // The hover colour stays while the mouse rests on the control.
+            this.BorderColor = this.BorderColorHover;
         }
 
         protected override void OnGotFocus(EventArgs e)

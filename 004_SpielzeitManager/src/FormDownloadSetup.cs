@@ -4,6 +4,7 @@ using System.Net;
 using System.IO;
 using System.ComponentModel;
 using System.Diagnostics;
+using Valdalix.ErrorHandling;
 
 namespace SpielzeitManager
 {
@@ -66,8 +67,15 @@ namespace SpielzeitManager
         /// </summary>
         private void webClient_DownloadCompleted(object sender = null, AsyncCompletedEventArgs e = null)
         {
-            if (e.Cancelled || e.Error != null)
+            if (e.Cancelled)
                 return;
+            // A failed download is shown and ends the dialog without OK, so no update is assumed.
+            if (e.Error != null)
+            {
+                ErrorHandling.ToErrorForm(e.Error);
+                DialogResult = DialogResult.Abort;
+                return;
+            }
             // Setup starten.
             Process.Start(_Target);
             DialogResult = DialogResult.OK;

@@ -278,7 +278,10 @@ namespace SpielzeitManager
             {
                 SearchGames();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                ErrorHandling.ToErrorForm(ex);
+            }
         }
 
         private void SearchGames()
@@ -577,6 +580,8 @@ namespace SpielzeitManager
                 labelGameAdded.Text = Games.GameList[_SelectedGameIndex].DateAdded.ToString();
                 labelGameLastPlayed.Text = Games.GameList[_SelectedGameIndex].DateLastPlayed.ToString();
 
+                // The former cover is released once the new one is shown.
+                System.Drawing.Image formerCover = pictureBoxCover.Image;
                 if ((!string.IsNullOrWhiteSpace(Games.GameList[_SelectedGameIndex].Cover)) && (File.Exists(Games.GameList[_SelectedGameIndex].Cover)))
                 {
                     pictureBoxCover.Image = System.Drawing.Image.FromFile(Games.GameList[_SelectedGameIndex].Cover);
@@ -587,6 +592,7 @@ namespace SpielzeitManager
                     pictureBoxCover.Image = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "cover_placeholder.jpg"));
                     pictureBoxBrowseCover.Visible = true;
                 }
+                formerCover?.Dispose();
 
                 richTextBoxNotes.Text = !string.IsNullOrWhiteSpace(Games.GameList[_SelectedGameIndex].Notes) ? Games.GameList[_SelectedGameIndex].Notes : "Notizen...";
 
@@ -662,7 +668,9 @@ namespace SpielzeitManager
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 Games.UpdateCover(_SelectedGameIndex, dlg.FileName);
+                System.Drawing.Image formerCover = pictureBoxCover.Image;
                 pictureBoxCover.Image = System.Drawing.Image.FromFile(Games.GameList[_SelectedGameIndex].Cover);
+                formerCover?.Dispose();
                 pictureBoxBrowseCover.Visible = false;
             }
         }

@@ -17,12 +17,18 @@ namespace SpielzeitManager
 			// exception.
 			FileStream fs = new FileStream(legacyGamestatsFile, FileMode.Open);
 
-			var legacyGamesList = (List<LegacyGame>)serializer.Deserialize(fs);
+			try
+			{
+				var legacyGamesList = (List<LegacyGame>)serializer.Deserialize(fs);
 
-			serializer.Serialize(System.Console.Out, legacyGamesList);
+				serializer.Serialize(System.Console.Out, legacyGamesList);
 
-			fs.Close();
-			return legacyGamesList;
+				return legacyGamesList;
+			}
+			finally
+			{
+				fs.Close();
+			}
 		}
 
 		internal void ImportGame(LegacyGame legacyGame)

@@ -60,6 +60,11 @@ namespace SpielzeitManager.Tests
                 new CSV().ExportRowToCSV(csv, new[] { "Spiel; Teil 2", "1,5", "90" });
                 new CSV().ExportRowToCSV(csv, new[] { "Titel" });
                 Assert.Equal(new[] { "\"Spiel; Teil 2\";1,5;90", "Titel" }, File.ReadAllLines(csv));
+
+                string[] row = { "Spiel \"X\"; Teil 2", "Zeile 1\nZeile 2" };
+                new CSV().ExportRowToCSV(csv, row);
+                Assert.EndsWith("\"Spiel \"\"X\"\"; Teil 2\";\"Zeile 1\nZeile 2\"" + Environment.NewLine, File.ReadAllText(csv));
+                Assert.Equal(new[] { "Spiel \"X\"; Teil 2", "Zeile 1\nZeile 2" }, row);
             }
             finally
             {
