@@ -95,7 +95,7 @@ namespace SpielzeitManager
 				}
 				// In edit mode the game's own title (also in other case) is no conflict.
 				bool ownTitle = _Edit && string.Equals(Games.GameList[_Index].Title.Trim(), title, StringComparison.OrdinalIgnoreCase);
-				if (!ownTitle && Games.ChekIfGameExist(title))
+				if (!ownTitle && Games.CheckIfGameExists(title))
 				{
 					MessageBox.Show("Ein Spiel mit dem Titel \"" + title + "\" existiert bereits.", "Spiel existiert bereits", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;

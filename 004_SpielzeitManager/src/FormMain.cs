@@ -134,7 +134,7 @@ namespace SpielzeitManager
                 // FindStringExact needs the list format with the leading space.
                 gameTitle = GetFormattedTitleForListBox(gameTitle);
 
-                if (!string.IsNullOrWhiteSpace(gameTitle) && Games.ChekIfGameExist(gameTitle))
+                if (!string.IsNullOrWhiteSpace(gameTitle) && Games.CheckIfGameExists(gameTitle))
                 {
                     listBoxGames.SelectedIndex = listBoxGames.FindStringExact(gameTitle);
                     toolStripButtonStart.PerformClick();

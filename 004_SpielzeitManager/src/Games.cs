@@ -27,7 +27,7 @@ namespace SpielzeitManager
 		/// Titles are compared without case and surrounding spaces, so a title from the list box
 		/// (with its leading space) is found as well.
 		/// </summary>
-		internal static bool ChekIfGameExist(string title)
+		internal static bool CheckIfGameExists(string title)
 		{
 			return GameList.Exists(game => string.Equals(game.Title.Trim(), title.Trim(), StringComparison.OrdinalIgnoreCase));
 		}
