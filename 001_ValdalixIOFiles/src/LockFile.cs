@@ -48,13 +48,13 @@ namespace Valdalix.IO.Files
                 }
 
                 // Overwrites the lock file; if every line was removed it is deleted.
-                using (StreamWriter utw = new StreamWriter(path))
+                using (StreamWriter writer = new StreamWriter(path))
                 {
                     foreach (string line in LockedBy)
                     {
-                        if (!String.IsNullOrWhiteSpace(line)) utw.WriteLine(line);
+                        if (!String.IsNullOrWhiteSpace(line)) writer.WriteLine(line);
                     }
-                    utw.Close();
+                    writer.Close();
                 }
                 if (Array.TrueForAll(LockedBy, String.IsNullOrWhiteSpace)) File.Delete(path);
 

@@ -89,8 +89,8 @@ namespace Valdalix.UpdateModule
         public void InstallUpdate(string downloadURLToZip)
         {
             List<FileToUpdate> files = new List<FileToUpdate>();
-            string fnames = _UpdatesTempDirectory + "\\update_" + _BuildStringServer + ".zip";
-            files.Add(new FileToUpdate("Aktualisierung", _UpdateInstaller, "Update-Paket", downloadURLToZip, fnames));
+            string targetPath = _UpdatesTempDirectory + "\\update_" + _BuildStringServer + ".zip";
+            files.Add(new FileToUpdate("Aktualisierung", _UpdateInstaller, "Update-Paket", downloadURLToZip, targetPath));
 
             CreateTmpUpdateFile(files);
             Process.Start(_ValdalixUpdater);

@@ -15,7 +15,7 @@ namespace SpielzeitManager
 		{
 			// The log and settings defaults sit under the current user's roaming AppData folder.
 			string AppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			string AppDataLogDir = AppDataFolder + @"\Examplesoft\SpielzeitManager\SpielzeitManager.log";
+			string AppDataLogFile = AppDataFolder + @"\Examplesoft\SpielzeitManager\SpielzeitManager.log";
 			string AppDataSettingsFile = AppDataFolder + @"\Examplesoft\SpielzeitManager\settings.ini";
 			string ProgramFilesSQLiteBrowser = @"C:\Program Files\DB Browser for SQLite\DB Browser for SQLite.exe";
 			string UpdateServer = "https://updates.example";
@@ -24,7 +24,7 @@ namespace SpielzeitManager
 			if (!string.IsNullOrEmpty(value))
 				Settings.LogFileGeneral = Env.ReplaceEnvironmentVariables(value);
 			else
-				Settings.LogFileGeneral = AppDataLogDir;
+				Settings.LogFileGeneral = AppDataLogFile;
 			string settingsFileValue = appSettings["SettingsFile"];
 			if (!string.IsNullOrEmpty(settingsFileValue))
 				Settings.SettingsFile = Env.ReplaceEnvironmentVariables(settingsFileValue);

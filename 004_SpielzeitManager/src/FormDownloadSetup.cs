@@ -56,9 +56,9 @@ namespace SpielzeitManager
         /// <param name="e"></param>
         private void webClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            long totalMegabytes = e.TotalBytesToReceive / 1024;
-            long receivedMegabytes = e.BytesReceived / 1024;
-            labelStatus.Text = receivedMegabytes.ToString() + " KB von " + totalMegabytes.ToString() + " KB heruntergeladen...";
+            long totalKilobytes = e.TotalBytesToReceive / 1024;
+            long receivedKilobytes = e.BytesReceived / 1024;
+            labelStatus.Text = receivedKilobytes.ToString() + " KB von " + totalKilobytes.ToString() + " KB heruntergeladen...";
             progressBar1.Value = e.ProgressPercentage;
         }
 

@@ -954,8 +954,8 @@ namespace SpielzeitManager
                 return; //When savegame was backuped save and exit is called
             }
 
-            System.Threading.Thread autosaveThread = new System.Threading.Thread(AutoClosingAfterSession);
-            autosaveThread.Start();
+            System.Threading.Thread autoClosingThread = new System.Threading.Thread(AutoClosingAfterSession);
+            autoClosingThread.Start();
         }
 
         private void SaveSession(long time)
@@ -980,7 +980,7 @@ namespace SpielzeitManager
 
                 toolStripStatusLabelStatus.Text = "Erstelle Savegame-Backup...";
             }
-            string backuped = Savegames.CreateBackup(_SelectedGameIndex);
+            string backupResult = Savegames.CreateBackup(_SelectedGameIndex);
 
             // The form may have closed while the backup ran, and Invoke on a disposed form would
             // throw.
@@ -991,9 +991,9 @@ namespace SpielzeitManager
                 Cursor = Cursors.Default;
             });
 
-            if (backuped == "SUCCESS") toolStripStatusLabelStatus.Text = "Savegame-Backup erfolgreich erstellt.";
-            else if (backuped == "ERROR") toolStripStatusLabelStatus.Text = "Savegame-Backup konnte nicht erstellt werden.";
-            else if (backuped == "NOCONFIG") toolStripStatusLabelStatus.Text = "Spielzeit erfolgreich gespeichert.";
+            if (backupResult == "SUCCESS") toolStripStatusLabelStatus.Text = "Savegame-Backup erfolgreich erstellt.";
+            else if (backupResult == "ERROR") toolStripStatusLabelStatus.Text = "Savegame-Backup konnte nicht erstellt werden.";
+            else if (backupResult == "NOCONFIG") toolStripStatusLabelStatus.Text = "Spielzeit erfolgreich gespeichert.";
 
             AutoClosingAfterSession();
         }
@@ -1117,8 +1117,8 @@ namespace SpielzeitManager
 
         private void toolStripMenuItemScript_Click(object sender, EventArgs e)
         {
-            FormScripts formAddScript = new FormScripts(_SelectedGameIndex);
-            formAddScript.ShowDialog();
+            FormScripts formScripts = new FormScripts(_SelectedGameIndex);
+            formScripts.ShowDialog();
             return;
         }
 

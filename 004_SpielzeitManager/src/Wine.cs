@@ -56,8 +56,8 @@ namespace SpielzeitManager
         private static bool WineRegistryKeysExists()
         {
             /// Dieser Registry-Key existiert, wenn eine Wine Laufzeitumgebung auf dem System existiert.
-            RegistryKey winewinekey = Registry.CurrentUser.OpenSubKey("Software\\Wine");
-            return winewinekey != null;
+            RegistryKey wineKey = Registry.CurrentUser.OpenSubKey("Software\\Wine");
+            return wineKey != null;
         }
 
         /// <summary>
