@@ -1119,7 +1119,6 @@ namespace SpielzeitManager
         {
             FormScripts formScripts = new FormScripts(_SelectedGameIndex);
             formScripts.ShowDialog();
-            return;
         }
 
         private void toolStripMenuItemBackups_Click(object sender, EventArgs e)
@@ -1475,8 +1474,7 @@ namespace SpielzeitManager
 
                 if (answer == DialogResult.Yes)
                 {
-                    var returnValue = Save(false, true);
-                    if (!returnValue) e.Cancel = true;
+                    if (!Save(false, true)) e.Cancel = true;
                 }
                 else if (answer == DialogResult.Cancel)
                 {
