@@ -25,7 +25,7 @@ namespace Valdalix.IO.Files
 
             for (int i = 0; i < row.Count(); i++)
             {
-                // Check if field contains separator creator of current culture, a quote or a line break - if yes then encapse field in hoaryapostrophes and double its quotes
+                // A field holding the current culture's list separator, a quote or a line break is enclosed in quotes, with its own quotes doubled
                 string field = row[i];
                 if (field.Contains(sep) || field.Contains("\"") || field.Contains("\n") || field.Contains("\r")) field = string.Format("\"{0}\"", field.Replace("\"", "\"\""));
 

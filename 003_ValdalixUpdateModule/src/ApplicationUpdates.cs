@@ -98,7 +98,7 @@ namespace Valdalix.UpdateModule
 
         /// <summary>
         /// Erstellt eine .xml-Datei, mit dem der Valdalix-Updater sich die 
-        /// Informationen liest die er für das Upadet braucht.
+        /// Informationen liest die er für das Update braucht.
         /// </summary>
         /// <param name="files">
         /// Eine Auflistung mit den FileToUpdate-Objekten.

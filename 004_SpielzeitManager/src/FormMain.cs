@@ -807,7 +807,7 @@ namespace SpielzeitManager
             if ((Games.GameList[_SelectedGameIndex].ProcessName != null && Games.GameList[_SelectedGameIndex].ProcessName.Contains(".exe")) &&
             Games.GameList[_SelectedGameIndex].ApplicationPath != null && !_GameRunning)
             {
-                // Does game is running we are looking for
+                // Is the game we are looking for running?
                 bool validProcess = _process.CheckIfProcessIsRunningByName(Games.GameList[_SelectedGameIndex].ProcessName);
                 if (!validProcess) return;
             }
@@ -951,7 +951,7 @@ namespace SpielzeitManager
                 System.Threading.Thread backupThread = new System.Threading.Thread(CreateSavegameBackup);
                 backupThread.Start();
                 // A backup configuration delays the auto-exit until the backup is done.
-                return; //When savegame was backuped save and exit is called
+                return;
             }
 
             System.Threading.Thread autoClosingThread = new System.Threading.Thread(AutoClosingAfterSession);
@@ -1077,7 +1077,7 @@ namespace SpielzeitManager
         {
             try
             {
-                // Get the desktop folder of current user - because it differs from using username us to environment variable.
+                // The current user's desktop folder is asked for, because it can differ from a path built from the user name.
                 int gameId = Games.GameList[_SelectedGameIndex].ID;
                 string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 string name = Games.GetGameTitleByGameId(gameId);
